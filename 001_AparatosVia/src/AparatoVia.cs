@@ -226,7 +226,7 @@ namespace AparatosVia
 		  	spring.Spring = true;
 		  	statusApaVia.Items.Add(spring);
 		  	
-		  	statusApaVia.Items.Add(this.listaApaVia.Items.Count.ToString("D0") + " " + Properties.Resources.Barra_Estado_Numero_Aparatos_Via);
+		  	statusApaVia.Items.Add(string.Format(Properties.Resources.Barra_Estado_Numero_Aparatos_Via, this.listaApaVia.Items.Count.ToString("D0")));
 		  	
 		  	//Localizar textos de controles
 
@@ -254,12 +254,12 @@ namespace AparatosVia
 			foreach (string archivo_apv in Directory.GetFiles(carpeta,"*.apv")) 
 			{
 				DefAparatoVia aparato = new DefAparatoVia();
-				// The file name is the text after the last backslash and the folder the text
+				// The file name is the text after the last separator and the folder the text
 				// before it. "C:\Ispol\lib\d1.apv" gives "d1.apv" and "C:\Ispol\lib". The folder
 				// string is stored in SubItems[1], and BorrarCarpetaConAparatosDeVia compares it
 				// with the listed folder.
-				aparato.archivo = archivo_apv.Remove(0,archivo_apv.LastIndexOf('\\')+1);
-				aparato.carpeta = archivo_apv.Remove(archivo_apv.LastIndexOf('\\'));
+				aparato.archivo = archivo_apv.Remove(0,archivo_apv.LastIndexOf(Path.DirectorySeparatorChar)+1);
+				aparato.carpeta = archivo_apv.Remove(archivo_apv.LastIndexOf(Path.DirectorySeparatorChar));
 
 				//Añadir a lista aparatos que no se han leido antes
 				
@@ -283,7 +283,7 @@ namespace AparatosVia
 
 		private void LeerArchivoDeAparatoDeVia(string subcarpeta, string nombre, ref DefAparatoVia aparato)
 		{
-			string archivo = subcarpeta + "\\" + nombre;
+			string archivo = subcarpeta + Path.DirectorySeparatorChar + nombre;
 				
 			try
 			{
@@ -426,7 +426,7 @@ namespace AparatosVia
 				        	if(linea.StartsWith("GD "))
 							{
 								string valor = linea.TrimStart(new char[]{'G','D',' '});
-								valor = valor.Remove(valor.IndexOf(' '));
+								if(valor.IndexOf(' ') != -1) valor = valor.Remove(valor.IndexOf(' '));
 								valor = Program.ReemplazarSiSeparadorDecimalComa(valor,true);
 								
 								aparato.distancia_jca_origen = double.Parse(valor);
@@ -437,7 +437,7 @@ namespace AparatosVia
 				        	if(linea.StartsWith("GA"))
 							{
 								string valor = linea.TrimStart(new char[]{'G','A',' '});
-								valor = valor.Remove(valor.IndexOf(' '));
+								if(valor.IndexOf(' ') != -1) valor = valor.Remove(valor.IndexOf(' '));
 								valor = Program.ReemplazarSiSeparadorDecimalComa(valor,true);
 								
 								aparato.angulo_origen = double.Parse(valor);
@@ -448,7 +448,7 @@ namespace AparatosVia
 				        	if(linea.StartsWith("GR "))
 							{
 								string valor = linea.TrimStart(new char[]{'G','R',' '});
-								valor = valor.Remove(valor.IndexOf(' '));
+								if(valor.IndexOf(' ') != -1) valor = valor.Remove(valor.IndexOf(' '));
 								valor = Program.ReemplazarSiSeparadorDecimalComa(valor,true);
 								
 								aparato.radio_interior = double.Parse(valor);
@@ -459,10 +459,9 @@ namespace AparatosVia
 				        	if(linea.StartsWith("GCL2"))
 							{
 								// The four-character tag is cut by position, then the value runs
-								// to the next space. The same rule as for GD applies: a token must
-								// follow the value.
+								// to the next space, if there is one, as for GD.
 								string valor = linea.Remove(0,4).TrimStart(new char[]{' '});
-								valor = valor.Remove(valor.IndexOf(' '));
+								if(valor.IndexOf(' ') != -1) valor = valor.Remove(valor.IndexOf(' '));
 								valor = Program.ReemplazarSiSeparadorDecimalComa(valor,true);
 								
 								aparato.longitud_clotoide_final = double.Parse(valor);
@@ -473,7 +472,7 @@ namespace AparatosVia
 				        	if(linea.StartsWith("GCR1"))
 							{
 								string valor = linea.Remove(0,4).TrimStart(new char[]{' '});
-								valor = valor.Remove(valor.IndexOf(' '));
+								if(valor.IndexOf(' ') != -1) valor = valor.Remove(valor.IndexOf(' '));
 								valor = Program.ReemplazarSiSeparadorDecimalComa(valor,true);
 								
 								aparato.radio_inicio_clotoide = double.Parse(valor);
@@ -484,7 +483,7 @@ namespace AparatosVia
 				        	if(linea.StartsWith("GCA1"))
 							{
 								string valor = linea.Remove(0,4).TrimStart(new char[]{' '});
-								valor = valor.Remove(valor.IndexOf(' '));
+								if(valor.IndexOf(' ') != -1) valor = valor.Remove(valor.IndexOf(' '));
 								valor = Program.ReemplazarSiSeparadorDecimalComa(valor,true);
 								
 								aparato.parametro_clotoide_inicio = double.Parse(valor);
@@ -495,7 +494,7 @@ namespace AparatosVia
 				        	if(linea.StartsWith("GCA2"))
 							{
 								string valor = linea.Remove(0,4).TrimStart(new char[]{' '});
-								valor = valor.Remove(valor.IndexOf(' '));
+								if(valor.IndexOf(' ') != -1) valor = valor.Remove(valor.IndexOf(' '));
 								valor = Program.ReemplazarSiSeparadorDecimalComa(valor,true);
 								
 								aparato.parametro_clotoide_final = double.Parse(valor);
@@ -506,7 +505,7 @@ namespace AparatosVia
 				        	if(linea.StartsWith("GR1"))
 							{
 								string valor = linea.Remove(0,3).TrimStart(new char[]{' '});
-								valor = valor.Remove(valor.IndexOf(' '));
+								if(valor.IndexOf(' ') != -1) valor = valor.Remove(valor.IndexOf(' '));
 								valor = Program.ReemplazarSiSeparadorDecimalComa(valor,true);
 								
 								aparato.radio_circulo_anterior = double.Parse(valor);
@@ -517,7 +516,7 @@ namespace AparatosVia
 				        	if(linea.StartsWith("GCR2"))
 							{
 								string valor = linea.Remove(0,4).TrimStart(new char[]{' '});
-								valor = valor.Remove(valor.IndexOf(' '));
+								if(valor.IndexOf(' ') != -1) valor = valor.Remove(valor.IndexOf(' '));
 								valor = Program.ReemplazarSiSeparadorDecimalComa(valor,true);
 								
 								aparato.radio_fin_clotoide_segunda = double.Parse(valor);
@@ -528,7 +527,7 @@ namespace AparatosVia
 				        	if(linea.StartsWith("GDR1"))
 							{
 								string valor = linea.Remove(0,4).TrimStart(new char[]{' '});
-								valor = valor.Remove(valor.IndexOf(' '));
+								if(valor.IndexOf(' ') != -1) valor = valor.Remove(valor.IndexOf(' '));
 								valor = Program.ReemplazarSiSeparadorDecimalComa(valor,true);
 								
 								aparato.distancia_jca_inicio_radio_anterior = double.Parse(valor);
@@ -811,13 +810,9 @@ namespace AparatosVia
 
 		private void CopiarImagen(PictureBox destino, PictureBox origen)
 		{
-            // The copy goes through the clipboard, so the image then drawn on and later disposed
-            // is a separate bitmap and the template PictureBox keeps its own image. This replaces
-            // and then clears whatever the user had on the clipboard. origen.Image must not be
-            // null, and Clipboard calls need the STA UI thread.
-            Clipboard.SetImage(origen.Image);
-			destino.Image = Clipboard.GetImage();
-			Clipboard.Clear();
+            // The copy is a new bitmap, so the image then drawn on and later disposed is separate
+            // and the template PictureBox keeps its own image. origen.Image must not be null.
+			destino.Image = new Bitmap(origen.Image);
 		}
 
 		//---------------------------------------------------------------
@@ -916,7 +911,7 @@ namespace AparatosVia
 
 			if(DefAparatoVia.MatriculaValida(aparato.matricula) == false)
 			{
-				MessageBox.Show(Properties.Resources.Error_Matricula_Invalida + ": " + aparato.matricula, aparato.matricula, MessageBoxButtons.OK ,MessageBoxIcon.Warning);
+				MessageBox.Show(string.Format(Properties.Resources.Error_Matricula_Invalida, aparato.matricula), aparato.matricula, MessageBoxButtons.OK ,MessageBoxIcon.Warning);
 				return;
 			}
 
@@ -1186,7 +1181,7 @@ namespace AparatosVia
 					}
 					else
 					{
-						this.labelMatricula.Text = longitud_centro_talon_desviada;
+						this.labelMatricula.Text = angulo_origen;
 						c_angulo_origen.X = 82;
 						c_angulo_origen.X = c_angulo_origen.X - this.labelMatricula.ClientSize.Width;
 						this.labelMatricula.Text = "";
@@ -1799,7 +1794,7 @@ namespace AparatosVia
 					
 					//Actualizar texto de número de aparatos de vía
 					
-					statusApaVia.Items[2].Text = this.listaApaVia.Items.Count.ToString("D0") + " " + Properties.Resources.Barra_Estado_Numero_Aparatos_Via;
+					statusApaVia.Items[2].Text = string.Format(Properties.Resources.Barra_Estado_Numero_Aparatos_Via, this.listaApaVia.Items.Count.ToString("D0"));
 					
 					//Mostrar imagen de aparato seleccionado
 
@@ -2376,17 +2371,17 @@ namespace AparatosVia
 		{
         	//Crear directorio de archivos temporales si no existe
 
-			if (Directory.Exists(@".\tmp") == false)
-				Directory.CreateDirectory(@".\tmp");
+			if (Directory.Exists("." + Path.DirectorySeparatorChar + "tmp") == false)
+				Directory.CreateDirectory("." + Path.DirectorySeparatorChar + "tmp");
 
 			//Crear archivo con carpeta y nombre del archivo del aparato de vía
 			
-			using (StreamWriter sw = new StreamWriter(@"tmp\tmp.apv"))
+			using (StreamWriter sw = new StreamWriter("tmp" + Path.DirectorySeparatorChar + "tmp.apv"))
         	{
-				// Writes the full path of the first selected device, folder plus "\" plus file, as
-				// one line. A row must be selected, or SelectedItems[0] throws. The path
+				// Writes the full path of the first selected device, folder plus separator plus
+				// file, as one line. A row must be selected, or SelectedItems[0] throws. The path
 				// "tmp\tmp.apv" is relative to the current working directory.
-				sw.WriteLine(listaApaVia.SelectedItems[0].SubItems[1].Text + "\\" + listaApaVia.SelectedItems[0].Text);
+				sw.WriteLine(listaApaVia.SelectedItems[0].SubItems[1].Text + Path.DirectorySeparatorChar + listaApaVia.SelectedItems[0].Text);
         	}
 
 			// Marks the file as written so FormClosing, which Application.Exit triggers, keeps it.
@@ -2496,7 +2491,7 @@ namespace AparatosVia
 		{
 			//Actualizar texto de número de aparatos de vía
 
-			statusApaVia.Items[2].Text = this.listaApaVia.Items.Count.ToString("D0") + " " + Properties.Resources.Barra_Estado_Numero_Aparatos_Via;
+			statusApaVia.Items[2].Text = string.Format(Properties.Resources.Barra_Estado_Numero_Aparatos_Via, this.listaApaVia.Items.Count.ToString("D0"));
 		}
 
 		//---------------------------------------------------------------
@@ -2511,15 +2506,15 @@ namespace AparatosVia
 			{
 				//Borrar archivo si existe al salir
 				
-				if(Directory.Exists(@".\tmp"))
-					if(File.Exists(@"tmp\tmp.apv"))
+				if(Directory.Exists("." + Path.DirectorySeparatorChar + "tmp"))
+					if(File.Exists("tmp" + Path.DirectorySeparatorChar + "tmp.apv"))
 					{
 						try
 						{
 							// With nothing selected for transfer, any tmp.apv left from an earlier
 							// run is removed, so it is not read as this run's choice. Failures,
 							// such as the file being in use, are ignored.
-							File.Delete(@"tmp\tmp.apv");
+							File.Delete("tmp" + Path.DirectorySeparatorChar + "tmp.apv");
 						}
 						catch(Exception)
 						{

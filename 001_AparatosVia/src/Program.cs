@@ -17,8 +17,8 @@ namespace AparatosVia
     [STAThread]
     static void Main(String[] args)
     {
-      // Parser state: 0 expects a flag, 1 to 3 take the three values after -lib in order, and 4
-      // takes the file path after -arc.
+      // Parser state: 0 expects a flag, 1 to 3 take the up to three values after -lib in order (a
+      // flag ends them early), and 4 takes the file path after -arc.
       Int32 i = 0;
 
       // (1) Enable the visual styles.
@@ -27,11 +27,14 @@ namespace AparatosVia
       // (2) Set the compatible text rendering to default.
       Application.SetCompatibleTextRenderingDefault(false);
 
+      // (3) Initialize the arguments.
+      Argumentos.Inicializar();
+
       // (4) Check the arguments.
       foreach (String s in args)
       {
         // Unknown words in state 0 are ignored, so flags may come in any order.
-        if (i == 0)
+        if (i == 0 || (i < 4 && s.StartsWith("-")))
         {
           if (s == "-sel")
           {
