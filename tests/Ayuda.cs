@@ -36,7 +36,8 @@ namespace Pruebas
                 Form form = Application.OpenForms["AparatoVia"];
                 try { accion(form); }
                 catch (Exception ex) { error = ex; }
-                form.Close();
+                if (!form.IsDisposed)
+                    form.Close();
             };
             timer.Start();
             Aplicacion.GetType("AparatosVia.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
@@ -79,6 +80,24 @@ namespace Pruebas
                 if (campo.FieldType == typeof(string))
                     texto += campo.GetValue(caja) + "\n";
             return texto;
+        }
+
+        /// <summary>
+        /// Clicks the button of a form, or of any control inside it, that gives this result or is
+        /// named after it (Mono's MessageBox and FolderBrowserDialog buttons).
+        /// </summary>
+        public static void Pulsar(Control control, DialogResult resultado)
+        {
+            foreach (Control hijo in control.Controls)
+            {
+                Button boton = hijo as Button;
+                if (boton != null && (boton.Text == resultado.ToString() || boton.DialogResult == resultado))
+                {
+                    boton.PerformClick();
+                    return;
+                }
+                Pulsar(hijo, resultado);
+            }
         }
 
         public static string Carpeta()

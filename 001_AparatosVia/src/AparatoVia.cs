@@ -1705,10 +1705,10 @@ namespace AparatosVia
 			if(this.listaLib.Items.Count > 0)
 				this.listaLib.SelectedIndex = a_seleccionar;
 				
-			// Each device whose folder cell equals the removed folder is removed. If it was the
-			// selected row, the selection moves first to the row above, or to the row below when
-			// it is the first.
-			foreach(ListViewItem aparato in listaApaVia.Items)
+			// Each device whose folder cell equals the removed folder is removed, walking a copy of
+			// the rows. If it was the selected row, the selection moves first to the row above, or
+			// to the row below when it is the first.
+			foreach(ListViewItem aparato in listaApaVia.Items.Cast<ListViewItem>().ToArray())
 			{
 				if(aparato.SubItems[1].Text == carpeta)
 				{
@@ -1728,9 +1728,9 @@ namespace AparatosVia
 							listaApaVia.Items[aparato.Index + 1].Focused = true;							
 							listaApaVia.Items[aparato.Index + 1].EnsureVisible();
 						}
-						
-						eliminados_aparatos = true;
 					}
+					
+					eliminados_aparatos = true;
 
 					//Eliminar aparato
 					
@@ -1739,8 +1739,7 @@ namespace AparatosVia
 				}
 			}
 			
-			// The diagram, column widths and count are refreshed only when a removed row had been
-			// selected.
+			// The diagram, column widths and count are refreshed when any row was removed.
 			if(eliminados_aparatos)
 			{
 				//Mostrar imagen de aparato seleccionado
@@ -2136,8 +2135,8 @@ namespace AparatosVia
 			{
 				int indice = listaApaVia.SelectedIndices[i];
 				listaApaVia.Items[indice].Remove();
-				// Only the two in-memory lists change here; this method does not delete any file
-				// from disk.
+				// The row, its entry in listaAparatos and its file on disk are removed.
+				File.Delete(this.listaAparatos[indice].carpeta + Path.DirectorySeparatorChar + this.listaAparatos[indice].archivo);
 				this.listaAparatos.RemoveAt(indice);
 			}
 			
@@ -2449,7 +2448,7 @@ namespace AparatosVia
 					// folder. Its containing folder is loaded, not just the file.
 					if(archivo.Name.LastIndexOf(".apv") != -1)
 					{
-						if(this.listaLib.Items.IndexOf(elemento) == -1)
+						if(this.listaLib.Items.IndexOf(archivo.DirectoryName) == -1)
 						{
 
 							AnadirArchivosApvDeCarpetaAListaApaVia(archivo.DirectoryName);
