@@ -47,16 +47,17 @@ namespace Pruebas
         }
 
         /// <summary>
-        /// Answers the next modal form (a MessageBox or a dialog) with the given action once it is
-        /// open, and keeps the form for the test to look at.
+        /// Answers the newest modal form (a MessageBox or a dialog) with the given action once it
+        /// is open.
         /// </summary>
         public static Timer Responder(Action<Form> accion)
         {
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form form in Application.OpenForms)
+                for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
                 {
+                    Form form = Application.OpenForms[i];
                     if (form.Modal)
                     {
                         timer.Stop();
@@ -83,21 +84,35 @@ namespace Pruebas
         }
 
         /// <summary>
-        /// Clicks the button of a form, or of any control inside it, that gives this result or is
-        /// named after it (Mono's MessageBox and FolderBrowserDialog buttons).
+        /// Clicks the button of a form, or of any control inside it, with this text or result
+        /// (Mono's MessageBox and file dialogs name their buttons "Yes", "OK", "Save"...).
         /// </summary>
-        public static void Pulsar(Control control, DialogResult resultado)
+        public static void Pulsar(Control control, string boton)
         {
             foreach (Control hijo in control.Controls)
             {
-                Button boton = hijo as Button;
-                if (boton != null && (boton.Text == resultado.ToString() || boton.DialogResult == resultado))
+                Button b = hijo as Button;
+                if (b != null && (b.Text == boton || b.DialogResult.ToString() == boton))
                 {
-                    boton.PerformClick();
+                    b.PerformClick();
                     return;
                 }
-                Pulsar(hijo, resultado);
+                Pulsar(hijo, boton);
             }
+        }
+
+        /// <summary>
+        /// Answers Mono's SaveFileDialog: types the path as the file name, clicks Save and agrees
+        /// to replace a file that exists.
+        /// </summary>
+        public static void Guardar(Form dialogo, string ruta)
+        {
+            foreach (Control hijo in dialogo.Controls)
+                if (hijo.GetType() == typeof(ComboBox) && ((ComboBox)hijo).DropDownStyle == ComboBoxStyle.DropDown)
+                    hijo.Text = ruta;
+            if (File.Exists(ruta))
+                Responder(sobrescribir => Pulsar(sobrescribir, "OK"));
+            Pulsar(dialogo, "Save");
         }
 
         public static string Carpeta()

@@ -40,14 +40,14 @@ namespace Pruebas
                     encontradas = lista.Items.Cast<string>().ToArray();
                     for (int i = 0; i < lista.Items.Count; i++)
                         lista.SetSelected(i, true);
-                    Ayuda.Pulsar(buscar, DialogResult.OK);
+                    Ayuda.Pulsar(buscar, "OK");
                 });
                 ((ToolStrip)Ayuda.Campo(form, "toolbarLib")).Items[0].PerformClick();
                 Assert.Equal(new[] { b, c[0] }, encontradas);
                 Assert.Equal(new object[] { c[0], c[1], b }, Carpetas(form).Items.Cast<object>().ToArray());
                 Assert.Equal("Aparatos de vía: 6 disponibles", Estado(form));
 
-                Ayuda.Responder(buscar => Ayuda.Pulsar(buscar, DialogResult.Cancel));
+                Ayuda.Responder(buscar => Ayuda.Pulsar(buscar, "Cancel"));
                 ((ToolStrip)Ayuda.Campo(form, "toolbarLib")).Items[0].PerformClick();
                 Assert.Equal(3, Carpetas(form).Items.Count);
             });
@@ -65,7 +65,7 @@ namespace Pruebas
                 Ayuda.Responder(dialogo =>
                 {
                     ((FolderBrowserDialog)Ayuda.Campo(dialogo, "owner")).SelectedPath = c[1];
-                    Ayuda.Pulsar(dialogo, DialogResult.OK);
+                    Ayuda.Pulsar(dialogo, "OK");
                 });
                 ((ToolStrip)Ayuda.Campo(form, "toolbarLib")).Items[2].PerformClick();
                 Assert.Equal(new object[] { c[0], c[1] }, Carpetas(form).Items.Cast<object>().ToArray());
@@ -109,11 +109,11 @@ namespace Pruebas
                 string[] nombres = lista.Items.Cast<ListViewItem>().Select(f => f.SubItems[1].Text + "/" + f.Text).ToArray();
                 lista.SelectedItems.Clear();
                 lista.Items[1].Selected = true;
-                Ayuda.Responder(caja => Ayuda.Pulsar(caja, DialogResult.No));
+                Ayuda.Responder(caja => Ayuda.Pulsar(caja, "No"));
                 borrar.PerformClick();
                 Assert.Equal(5, lista.Items.Count);
 
-                Ayuda.Responder(caja => Ayuda.Pulsar(caja, DialogResult.Yes));
+                Ayuda.Responder(caja => Ayuda.Pulsar(caja, "Yes"));
                 borrar.PerformClick();
                 Assert.Equal(4, lista.Items.Count);
                 Assert.False(File.Exists(nombres[1]));
@@ -123,7 +123,7 @@ namespace Pruebas
                 lista.SelectedItems.Clear();
                 lista.Items[0].Selected = true;
                 lista.Items[3].Selected = true;
-                Ayuda.Responder(caja => Ayuda.Pulsar(caja, DialogResult.Yes));
+                Ayuda.Responder(caja => Ayuda.Pulsar(caja, "Yes"));
                 borrar.PerformClick();
                 Assert.Equal(2, lista.Items.Count);
                 Assert.Equal(2, ((System.Collections.IList)Ayuda.Campo(form, "listaAparatos")).Count);
@@ -140,7 +140,7 @@ namespace Pruebas
             Ayuda.Ejecutar(new[] { "-lib", c[0] }, form =>
             {
                 string titulo = null;
-                Ayuda.Responder(dialogo => { titulo = dialogo.Text; Ayuda.Pulsar(dialogo, DialogResult.OK); });
+                Ayuda.Responder(dialogo => { titulo = dialogo.Text; Ayuda.Pulsar(dialogo, "OK"); });
                 ((ToolStrip)Ayuda.Campo(form, "toolbarApaVia")).Items[7].PerformClick();
                 Assert.Equal("Acerca de Aparatos de Vía ....", titulo);
             });

@@ -2004,58 +2004,92 @@ namespace AparatosVia
 						listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[2].Text = dialogo.aparato.descripcion;
 
 						// Cells updated here use fixed F7 or F4 formats, unlike the trimmed format
-						// used when rows are first added. A value equal to -9999999999 leaves the
-						// cell's previous text.
+						// used when rows are first added. A value equal to -9999999999 empties the
+						// cell.
 						if(dialogo.aparato.tangente != -9999999999)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[3].Text = dialogo.aparato.tangente.ToString("F7");
+						else
+							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[3].Text = "";
 						
 						if(dialogo.aparato.angulo != -9999999999)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[4].Text = dialogo.aparato.angulo.ToString("F7");
+						else
+							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[4].Text = "";
 						
 						if(dialogo.aparato.longitud_total != -9999999999)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[5].Text = dialogo.aparato.longitud_total.ToString("F4");
+						else
+							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[5].Text = "";
 						
 						if(dialogo.aparato.longitud_total_desviada != -9999999999)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[6].Text = dialogo.aparato.longitud_total_desviada.ToString("F4");
+						else
+							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[6].Text = "";
 
 						if(dialogo.aparato.longitud_centro_talon != -9999999999)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[7].Text = dialogo.aparato.longitud_centro_talon.ToString("F4");
+						else
+							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[7].Text = "";
 
 						if(dialogo.aparato.longitud_centro_talon_desviada != -9999999999)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[8].Text = dialogo.aparato.longitud_centro_talon_desviada.ToString("F4");
+						else
+							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[8].Text = "";
 						
 						if(dialogo.aparato.ancho != -9999999999)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[9].Text = dialogo.aparato.ancho.ToString("F4");
+						else
+							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[9].Text = "";
 
 						if(dialogo.aparato.distancia_jca_origen != -9999999999)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[10].Text = dialogo.aparato.distancia_jca_origen.ToString("F4");
+						else
+							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[10].Text = "";
 						
 						if(dialogo.aparato.angulo_origen != -9999999999)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[11].Text = dialogo.aparato.angulo_origen.ToString("F7");
+						else
+							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[11].Text = "";
 						
 						if(dialogo.aparato.radio_interior != -9999999999)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[12].Text = dialogo.aparato.radio_interior.ToString("F4");
+						else
+							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[12].Text = "";
 						
 						if(dialogo.aparato.radio_inicio_clotoide != -9999999999)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[13].Text = dialogo.aparato.radio_inicio_clotoide.ToString("F4");
+						else
+							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[13].Text = "";
 
 						if(dialogo.aparato.parametro_clotoide_inicio != -9999999999)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[14].Text = dialogo.aparato.parametro_clotoide_inicio.ToString("F4");
+						else
+							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[14].Text = "";
 
 						if(dialogo.aparato.longitud_clotoide_final != -9999999999)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[15].Text = dialogo.aparato.longitud_clotoide_final.ToString("F4");
+						else
+							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[15].Text = "";
 
 						if(dialogo.aparato.parametro_clotoide_final != -9999999999)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[16].Text = dialogo.aparato.parametro_clotoide_final.ToString("F4");
+						else
+							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[16].Text = "";
 						
 						if(dialogo.aparato.radio_fin_clotoide_segunda != -9999999999)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[17].Text = dialogo.aparato.radio_fin_clotoide_segunda.ToString("F4");
+						else
+							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[17].Text = "";
 						
 						if(dialogo.aparato.radio_circulo_anterior != -9999999999)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[18].Text = dialogo.aparato.radio_circulo_anterior.ToString("F4");
+						else
+							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[18].Text = "";
 						
 						if(dialogo.aparato.distancia_jca_inicio_radio_anterior != -9999999999)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[19].Text = dialogo.aparato.distancia_jca_inicio_radio_anterior.ToString("F4");
+						else
+							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[19].Text = "";
 						
 						if(dialogo.aparato.tipo_linea_dibujo == 0)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[20].Text = "";
