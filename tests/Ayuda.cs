@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -113,6 +114,26 @@ namespace Pruebas
             if (File.Exists(ruta))
                 Responder(sobrescribir => Pulsar(sobrescribir, "OK"));
             Pulsar(dialogo, "Save");
+        }
+
+        /// <summary>
+        /// Runs a program of the project (from the tests' folder) and returns what it printed.
+        /// </summary>
+        public static string Correr(string programa, string argumentos, out int codigo)
+        {
+            string raiz = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+            programa = programa.Replace("{raiz}", raiz).Replace("{aqui}", AppDomain.CurrentDomain.BaseDirectory);
+            ProcessStartInfo inicio = new ProcessStartInfo(programa, argumentos.Replace("{aqui}", AppDomain.CurrentDomain.BaseDirectory));
+            inicio.UseShellExecute = false;
+            inicio.RedirectStandardOutput = true;
+            inicio.WorkingDirectory = Path.GetTempPath();
+            using (Process proceso = Process.Start(inicio))
+            {
+                string salida = proceso.StandardOutput.ReadToEnd();
+                proceso.WaitForExit();
+                codigo = proceso.ExitCode;
+                return salida;
+            }
         }
 
         public static string Carpeta()
