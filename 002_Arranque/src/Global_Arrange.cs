@@ -10,7 +10,7 @@ namespace Arranque
         {
             // Opening with append false replaces the whole file, so any other settings in it are
             // lost and only this one line remains.
-            StreamWriter archivo = new StreamWriter(Environment.GetEnvironmentVariable("LocalAppData") + @"\SafeNet Sentinel\Sentinel LDK\hasp_44847.ini", false);
+            StreamWriter archivo = new StreamWriter(Environment.GetEnvironmentVariable("LocalAppData") + Path.DirectorySeparatorChar + "SafeNet Sentinel" + Path.DirectorySeparatorChar + "Sentinel LDK" + Path.DirectorySeparatorChar + "hasp_44847.ini", false);
             archivo.WriteLine("serveraddr = " + credencial);
             archivo.Close();
         }
@@ -35,9 +35,9 @@ namespace Arranque
             StreamWriter yaExisteArchivo = new StreamWriter("identidades.txt", true);
             yaExisteArchivo.WriteLine(credencial);
             yaExisteArchivo.Close();
-            if (File.Exists(Environment.GetEnvironmentVariable("LocalAppData") + @"\SafeNet Sentinel\Sentinel LDK\hasp_44847.ini"))
+            if (File.Exists(Environment.GetEnvironmentVariable("LocalAppData") + Path.DirectorySeparatorChar + "SafeNet Sentinel" + Path.DirectorySeparatorChar + "Sentinel LDK" + Path.DirectorySeparatorChar + "hasp_44847.ini"))
             {
-                using (StreamReader leerArchivo = new StreamReader(Environment.GetEnvironmentVariable("LocalAppData") + @"\SafeNet Sentinel\Sentinel LDK\hasp_44847.ini"))
+                using (StreamReader leerArchivo = new StreamReader(Environment.GetEnvironmentVariable("LocalAppData") + Path.DirectorySeparatorChar + "SafeNet Sentinel" + Path.DirectorySeparatorChar + "Sentinel LDK" + Path.DirectorySeparatorChar + "hasp_44847.ini"))
                 {
                     while ((linea = leerArchivo.ReadLine()) != null)
                     {
