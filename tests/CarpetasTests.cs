@@ -47,7 +47,19 @@ namespace Pruebas
                 Assert.Equal(new object[] { c[0], c[1], b }, Carpetas(form).Items.Cast<object>().ToArray());
                 Assert.Equal("Aparatos de vía: 6 disponibles", Estado(form));
 
-                Ayuda.Responder(buscar => Ayuda.Pulsar(buscar, "Cancel"));
+                // Detener stops a search of "/" at once; Cancelar then adds nothing.
+                Ayuda.Responder(buscar =>
+                {
+                    ((ListView)Ayuda.Campo(buscar, "listaUnidades")).Items[0].Selected = true;
+                    ((Button)Ayuda.Campo(buscar, "buttonBuscar")).PerformClick();
+                    ((Button)Ayuda.Campo(buscar, "buttonDetener")).PerformClick();
+                    DateTime espera = DateTime.Now.AddSeconds(2);
+                    while (DateTime.Now < espera)
+                        Application.DoEvents();
+                    Assert.Equal("", ((TextBox)Ayuda.Campo(buscar, "textCarpeta")).Text);
+                    Assert.Equal(0, ((ListBox)Ayuda.Campo(buscar, "listaLibApv")).Items.Count);
+                    Ayuda.Pulsar(buscar, "Cancel");
+                });
                 ((ToolStrip)Ayuda.Campo(form, "toolbarLib")).Items[0].PerformClick();
                 Assert.Equal(3, Carpetas(form).Items.Count);
             });
