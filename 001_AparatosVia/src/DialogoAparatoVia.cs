@@ -130,7 +130,7 @@ namespace AparatosVia
             this.textLongitudCentroTalonDesviada.Enabled = this.checkLongitudCentroTalonDesviada.Checked;
         }
 
-        private static string Mostrar(double valor)
+        internal static string Mostrar(double valor)
         {
             if (valor == DefAparatoVia.Sin_Valor)
                 return "";

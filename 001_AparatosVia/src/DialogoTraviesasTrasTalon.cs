@@ -1,7 +1,6 @@
 #region Using directives
 
 using System;
-using System.Globalization;
 using System.Windows.Forms;
 using AparatosVia.Properties;
 
@@ -97,18 +96,13 @@ namespace AparatosVia
             this.buttonCancelar.Text = Resources.Dialogo_AparatoVia_Boton_Cancelar;
 
             for (int i = 0; i < aparato.numero_traviesas_talon_principal; i++)
-                principalPK[aparato.traviesas_talon_principal[i].indice - 1].Text = Mostrar(aparato.traviesas_talon_principal[i].pk);
+                principalPK[aparato.traviesas_talon_principal[i].indice - 1].Text = DialogoAparatoVia.Mostrar(aparato.traviesas_talon_principal[i].pk);
 
             for (int i = 0; i < aparato.numero_traviesas_talon_desvio; i++)
             {
-                desvioPK[aparato.traviesas_talon_desvio[i].indice - 1].Text = Mostrar(aparato.traviesas_talon_desvio[i].pk);
-                desvioAngulo[aparato.traviesas_talon_desvio[i].indice - 1].Text = Mostrar(aparato.traviesas_talon_desvio[i].angulo);
+                desvioPK[aparato.traviesas_talon_desvio[i].indice - 1].Text = DialogoAparatoVia.Mostrar(aparato.traviesas_talon_desvio[i].pk);
+                desvioAngulo[aparato.traviesas_talon_desvio[i].indice - 1].Text = DialogoAparatoVia.Mostrar(aparato.traviesas_talon_desvio[i].angulo);
             }
-        }
-
-        private static string Mostrar(double valor)
-        {
-            return Program.ReemplazarSiSeparadorDecimalComa(valor.ToString("R", CultureInfo.InvariantCulture), true);
         }
 
         private static double Leer(TextBox caja)
