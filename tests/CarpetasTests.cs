@@ -32,6 +32,8 @@ namespace Pruebas
                     unidades.Items.Add(raiz).Selected = true;
                     unidades.Items.Add(c[0]).Selected = true;
                     Button detener = (Button)Ayuda.Campo(buscar, "buttonDetener");
+                    // A second click while the search runs starts no second search.
+                    ((Button)Ayuda.Campo(buscar, "buttonBuscar")).PerformClick();
                     ((Button)Ayuda.Campo(buscar, "buttonBuscar")).PerformClick();
                     DateTime limite = DateTime.Now.AddSeconds(30);
                     while (detener.Enabled && DateTime.Now < limite)
@@ -62,6 +64,18 @@ namespace Pruebas
                 });
                 ((ToolStrip)Ayuda.Campo(form, "toolbarLib")).Items[0].PerformClick();
                 Assert.Equal(3, Carpetas(form).Items.Count);
+
+                // Closing the dialog from its title bar stops the search too.
+                Button detenido = null;
+                Ayuda.Responder(buscar =>
+                {
+                    ((ListView)Ayuda.Campo(buscar, "listaUnidades")).Items[0].Selected = true;
+                    ((Button)Ayuda.Campo(buscar, "buttonBuscar")).PerformClick();
+                    detenido = (Button)Ayuda.Campo(buscar, "buttonDetener");
+                    buscar.Close();
+                });
+                ((ToolStrip)Ayuda.Campo(form, "toolbarLib")).Items[0].PerformClick();
+                Assert.False(detenido.Enabled);
             });
         }
 

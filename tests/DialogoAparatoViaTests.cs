@@ -58,6 +58,13 @@ namespace Pruebas
                     new[] { 0, 1, 2, 3, 5, 7, 9, 21, 22, 23 }.Select(i => fila.SubItems[i].Text));
                 Assert.Equal("Aparatos de vía: 3 disponibles", ((StatusStrip)Ayuda.Campo(form, "statusApaVia")).Items[2].Text);
                 Assert.NotNull(((PictureBox)Ayuda.Campo(form, "imagenApaVia")).Image);
+
+                // With no folder selected the dialog opens all the same.
+                ((ListBox)Ayuda.Campo(form, "listaLib")).ClearSelected();
+                string titulo = null;
+                Ayuda.Responder(dialogo => { titulo = dialogo.Text; Ayuda.Pulsar(dialogo, "Cancel"); });
+                ((ToolStrip)Ayuda.Campo(form, "toolbarApaVia")).Items[0].PerformClick();
+                Assert.Equal("Nuevo aparato de vía.", titulo);
             });
             string[] lineas = File.ReadAllLines(ruta);
             Assert.Equal("# Nuevo desvío #", lineas[1]);

@@ -55,14 +55,14 @@ namespace Pruebas
         }
 
         [Fact]
-        public void Convierte_el_archivo_a_la_pagina_de_codigos_1250()
+        public void Convierte_el_archivo_a_la_pagina_de_codigos_1252()
         {
             string archivo = Path.Combine(Ayuda.Carpeta(), "texto.txt");
-            File.WriteAllText(archivo, "café\n", new UTF8Encoding(false));
+            File.WriteAllText(archivo, "café año\n", new UTF8Encoding(false));
             int codigo;
             Assert.Equal("", Ayuda.Correr("{raiz}/stubs/bin/cmd", "mono {aqui}/conversorANSI.exe " + archivo, out codigo));
             Assert.Equal(0, codigo);
-            Assert.Equal(new byte[] { 0x63, 0x61, 0x66, 0xE9, 0x0A }, File.ReadAllBytes(archivo));
+            Assert.Equal(new byte[] { 0x63, 0x61, 0x66, 0xE9, 0x20, 0x61, 0xF1, 0x6F, 0x0A }, File.ReadAllBytes(archivo));
         }
 
         [Fact]

@@ -263,16 +263,18 @@ namespace AparatosVia
 
 				//Añadir a lista aparatos que no se han leido antes
 				
-				if(listaApaVia.Items.ContainsKey(aparato.archivo) == false)
+				if(listaApaVia.Items.ContainsKey(archivo_apv) == false)
 				{
 					// listaAparatos and the rows of listaApaVia are kept in the same order, so
 					// index i in one is the same device in the other. Every add appends to both,
 					// and every delete removes the same index from both. Code elsewhere reads
 					// listaAparatos[row index], so adding to only one list shifts every later
-					// lookup.
-					LeerArchivoDeAparatoDeVia(aparato.carpeta,aparato.archivo,ref aparato);
-					this.listaAparatos.Add(aparato);
-					AnadirAparatoAListaApaVia(aparato);
+					// lookup. A file that fails to read is added to neither.
+					if(LeerArchivoDeAparatoDeVia(aparato.carpeta,aparato.archivo,ref aparato))
+					{
+						this.listaAparatos.Add(aparato);
+						AnadirAparatoAListaApaVia(aparato);
+					}
 				}
 			}
 		}
@@ -281,7 +283,7 @@ namespace AparatosVia
 
 		//Leer parámetros de archivo de aparato de vía
 
-		private void LeerArchivoDeAparatoDeVia(string subcarpeta, string nombre, ref DefAparatoVia aparato)
+		private bool LeerArchivoDeAparatoDeVia(string subcarpeta, string nombre, ref DefAparatoVia aparato)
 		{
 			string archivo = subcarpeta + Path.DirectorySeparatorChar + nombre;
 				
@@ -637,7 +639,10 @@ namespace AparatosVia
 			catch (Exception E)
 			{
 				MessageBox.Show(Properties.Resources.Texto_Error + ": " + E.ToString(),archivo,MessageBoxButtons.OK,MessageBoxIcon.Warning);
+				return false;
 			}
+			
+			return true;
 		}
 			
 		//---------------------------------------------------------------
@@ -652,6 +657,7 @@ namespace AparatosVia
 			//Crear nueva fila
 
 			E = new ListViewItem(aparato.archivo);
+			E.Name = aparato.carpeta + Path.DirectorySeparatorChar + aparato.archivo;
 			E.SubItems.Add(aparato.carpeta);
 			E.SubItems.Add(aparato.descripcion);
 			
@@ -1764,8 +1770,9 @@ namespace AparatosVia
 		{
 			DialogoAparatoVia dialogo = new DialogoAparatoVia();
 			dialogo.aparato = new DefAparatoVia();
-			// A folder must be selected in listaLib; SelectedItem is null otherwise.
-			dialogo.aparato.carpeta = this.listaLib.SelectedItem.ToString();
+			// The Save dialog starts in the folder selected in listaLib, if any.
+			if(this.listaLib.SelectedItem != null)
+				dialogo.aparato.carpeta = this.listaLib.SelectedItem.ToString();
 			dialogo.nombre = Properties.Resources.Dialogo_AparatoVia_Titulo_Nuevo;
 			
 			if(dialogo.ShowDialog() == DialogResult.OK)

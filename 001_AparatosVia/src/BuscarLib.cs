@@ -19,6 +19,7 @@ namespace AparatosVia
         /// volatile so the worker sees a stop without a lock.
         /// </summary>
         private volatile bool detener_hilo;
+        private Thread hilo;
 
         private string[] unidades;
         public string[] anadir_carpetas;
@@ -77,12 +78,13 @@ namespace AparatosVia
                 }
 
                 // Reset before starting, otherwise an earlier stop would end the new search at
-                // once.
+                // once. The search button stays disabled until this search ends.
                 detener_hilo = false;
                 buttonDetener.Enabled = true;
+                buttonBuscar.Enabled = false;
 
-                Thread thread = new Thread(BuscarLibEnUnidades);
-                thread.Start();
+                hilo = new Thread(BuscarLibEnUnidades);
+                hilo.Start();
             }
             else
             {
@@ -111,8 +113,8 @@ namespace AparatosVia
         }
 
         /// <summary>
-        /// Runs on the worker thread. Whether it finishes or is stopped, it clears the progress box
-        /// and disables the stop button.
+        /// Runs on the worker thread. Whether it finishes or is stopped, it clears the progress box,
+        /// disables the stop button and enables the search button again.
         /// </summary>
         private void BuscarLibEnUnidades()
         {
@@ -198,8 +200,22 @@ namespace AparatosVia
             else
             {
                 buttonDetener.Enabled = false;
+                buttonBuscar.Enabled = true;
             }
         }
+
+        /// <summary>
+        /// However the form closes, the title-bar button included, the worker is stopped. Its last
+        /// updates are invoked on this form, so it is let finish while the form has its window.
+        /// </summary>
+        private void BuscarLib_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            detener_hilo = true;
+
+            while (hilo != null && hilo.IsAlive)
+                Application.DoEvents();
+        }
+
         /// <summary>
         /// Cancelling also stops the worker, and the button's DialogResult closes the form.
         /// </summary>
@@ -394,6 +410,7 @@ namespace AparatosVia
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Buscar carpetas con aparatos de vía (*.apv)";
             this.Load += new System.EventHandler(this.BuscarLib_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.BuscarLib_FormClosing);
             this.groupUnidades.ResumeLayout(false);
             this.groupUnidades.PerformLayout();
             this.groupProgreso.ResumeLayout(false);

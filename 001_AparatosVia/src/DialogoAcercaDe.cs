@@ -33,7 +33,7 @@ namespace AparatosVia
             istramnet.Links.Add(0, istramnet.Text.Length,
                                 "www.lormetro.example");
             soporte.Links.Add(0, soporte.Text.Length,
-                                "mailto://soporte@lormetro.example");
+                                "mailto:soporte@lormetro.example");
 
             this.Text = Resources.Dialogo_Acerca_De_Titulo;
             this.label1.Text = Resources.Dialogo_Acerca_De_Nombre;

@@ -37,6 +37,9 @@ namespace AparatosVia
                 if (!String.IsNullOrEmpty(message))
                     SendMessage(FindWindowEx(process.MainWindowHandle, new IntPtr(0), "Edit", null),
                                 12, 0, message);
+
+                // Releases the handle; Notepad stays open.
+                process.Dispose();
             }
         }
     }

@@ -88,7 +88,7 @@ namespace conversorANSI
                 sr.Close();
 
                 // Escribe el convertido
-                StreamWriter sw = new StreamWriter(args[0], false, System.Text.Encoding.GetEncoding(1250));
+                StreamWriter sw = new StreamWriter(args[0], false, System.Text.Encoding.GetEncoding(1252));
                 sw.Write(texto);
                 sw.Close();
             }
