@@ -614,12 +614,12 @@ namespace AparatosVia
 
 			        //Si no se ha leido longitud de centro talón en desvío, asignar el valor de centro talón en principal
 			        
-			        if(aparato.longitud_centro_talon_desviada == -9999999999)
+			        if(aparato.longitud_centro_talon_desviada == DefAparatoVia.Sin_Valor)
 			        	aparato.longitud_centro_talon_desviada = aparato.longitud_centro_talon;
 			        
 			        //Si no se ha leido longitud total en desvío, asignar el valor de la longitud total
 
-			        if(aparato.matricula[0] == 'T' && aparato.longitud_total_desviada == -9999999999)
+			        if(aparato.matricula[0] == 'T' && aparato.longitud_total_desviada == DefAparatoVia.Sin_Valor)
 			        	aparato.longitud_total_desviada = aparato.longitud_total;
 
 			        //Cálculo tangente y ángulo
@@ -661,7 +661,7 @@ namespace AparatosVia
 			E.SubItems.Add(aparato.carpeta);
 			E.SubItems.Add(aparato.descripcion);
 			
-			if(aparato.tangente == -9999999999)
+			if(aparato.tangente == DefAparatoVia.Sin_Valor)
 			{
 				E.SubItems.Add("");
 			}
@@ -676,7 +676,7 @@ namespace AparatosVia
 					E.SubItems.Add(Program.ReemplazarSiSeparadorDecimalComa(aparato.tangente.ToString(),false));
 			}
 			
-			if(aparato.angulo == -9999999999)
+			if(aparato.angulo == DefAparatoVia.Sin_Valor)
 			{
 				E.SubItems.Add("");
 			}
@@ -688,77 +688,77 @@ namespace AparatosVia
 					E.SubItems.Add(Program.ReemplazarSiSeparadorDecimalComa(aparato.angulo.ToString(),false));
 			}
 
-			if(aparato.longitud_total == -9999999999)
+			if(aparato.longitud_total == DefAparatoVia.Sin_Valor)
 				E.SubItems.Add("");
 			else
 				E.SubItems.Add(Program.ReemplazarSiSeparadorDecimalComa(aparato.longitud_total.ToString(),false));
 
-			if(aparato.longitud_total_desviada == -9999999999)
+			if(aparato.longitud_total_desviada == DefAparatoVia.Sin_Valor)
 				E.SubItems.Add("");
 			else
 				E.SubItems.Add(Program.ReemplazarSiSeparadorDecimalComa(aparato.longitud_total_desviada.ToString(),false));
 
-			if(aparato.longitud_centro_talon == -9999999999)
+			if(aparato.longitud_centro_talon == DefAparatoVia.Sin_Valor)
 				E.SubItems.Add("");
 			else
 				E.SubItems.Add(Program.ReemplazarSiSeparadorDecimalComa(aparato.longitud_centro_talon.ToString(),false));
 
-			if(aparato.longitud_centro_talon_desviada == -9999999999)
+			if(aparato.longitud_centro_talon_desviada == DefAparatoVia.Sin_Valor)
 				E.SubItems.Add("");
 			else
 				E.SubItems.Add(Program.ReemplazarSiSeparadorDecimalComa(aparato.longitud_centro_talon_desviada.ToString(),false));
 
-			if(aparato.ancho == -9999999999)
+			if(aparato.ancho == DefAparatoVia.Sin_Valor)
 				E.SubItems.Add("");
 			else
 				E.SubItems.Add(Program.ReemplazarSiSeparadorDecimalComa(aparato.ancho.ToString(),false));
 
-			if(aparato.distancia_jca_origen == -9999999999)
+			if(aparato.distancia_jca_origen == DefAparatoVia.Sin_Valor)
 				E.SubItems.Add("");
 			else
 				E.SubItems.Add(Program.ReemplazarSiSeparadorDecimalComa(aparato.distancia_jca_origen.ToString(),false));
 
-			if(aparato.angulo_origen == -9999999999)
+			if(aparato.angulo_origen == DefAparatoVia.Sin_Valor)
 				E.SubItems.Add("");
 			else
 				E.SubItems.Add(Program.ReemplazarSiSeparadorDecimalComa(aparato.angulo_origen.ToString(),false));
 
-			if(aparato.radio_interior == -9999999999)
+			if(aparato.radio_interior == DefAparatoVia.Sin_Valor)
 				E.SubItems.Add("");
 			else
 				E.SubItems.Add(Program.ReemplazarSiSeparadorDecimalComa(aparato.radio_interior.ToString(),false));
 
-			if(aparato.radio_inicio_clotoide == -9999999999)
+			if(aparato.radio_inicio_clotoide == DefAparatoVia.Sin_Valor)
 				E.SubItems.Add("");
 			else
 				E.SubItems.Add(Program.ReemplazarSiSeparadorDecimalComa(aparato.radio_inicio_clotoide.ToString(),false));
 
-			if(aparato.parametro_clotoide_inicio == -9999999999)
+			if(aparato.parametro_clotoide_inicio == DefAparatoVia.Sin_Valor)
 				E.SubItems.Add("");
 			else
 				E.SubItems.Add(Program.ReemplazarSiSeparadorDecimalComa(aparato.parametro_clotoide_inicio.ToString(),false));
 
-			if(aparato.longitud_clotoide_final == -9999999999)
+			if(aparato.longitud_clotoide_final == DefAparatoVia.Sin_Valor)
 				E.SubItems.Add("");
 			else
 				E.SubItems.Add(Program.ReemplazarSiSeparadorDecimalComa(aparato.longitud_clotoide_final.ToString(),false));
 
-			if(aparato.parametro_clotoide_final == -9999999999)
+			if(aparato.parametro_clotoide_final == DefAparatoVia.Sin_Valor)
 				E.SubItems.Add("");
 			else
 				E.SubItems.Add(Program.ReemplazarSiSeparadorDecimalComa(aparato.parametro_clotoide_final.ToString(),false));
 
-			if(aparato.radio_fin_clotoide_segunda == -9999999999)
+			if(aparato.radio_fin_clotoide_segunda == DefAparatoVia.Sin_Valor)
 				E.SubItems.Add("");
 			else
 				E.SubItems.Add(Program.ReemplazarSiSeparadorDecimalComa(aparato.radio_fin_clotoide_segunda.ToString(),false));
 
-			if(aparato.radio_circulo_anterior == -9999999999)
+			if(aparato.radio_circulo_anterior == DefAparatoVia.Sin_Valor)
 				E.SubItems.Add("");
 			else
 				E.SubItems.Add(Program.ReemplazarSiSeparadorDecimalComa(aparato.radio_circulo_anterior.ToString(),false));
 
-			if(aparato.distancia_jca_inicio_radio_anterior == -9999999999)
+			if(aparato.distancia_jca_inicio_radio_anterior == DefAparatoVia.Sin_Valor)
 				E.SubItems.Add("");
 			else
 				E.SubItems.Add(Program.ReemplazarSiSeparadorDecimalComa(aparato.distancia_jca_inicio_radio_anterior.ToString(),false));
@@ -2011,89 +2011,89 @@ namespace AparatosVia
 						listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[2].Text = dialogo.aparato.descripcion;
 
 						// Cells updated here use fixed F7 or F4 formats, unlike the trimmed format
-						// used when rows are first added. A value equal to -9999999999 empties the
+						// used when rows are first added. A value equal to Sin_Valor empties the
 						// cell.
-						if(dialogo.aparato.tangente != -9999999999)
+						if(dialogo.aparato.tangente != DefAparatoVia.Sin_Valor)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[3].Text = dialogo.aparato.tangente.ToString("F7");
 						else
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[3].Text = "";
 						
-						if(dialogo.aparato.angulo != -9999999999)
+						if(dialogo.aparato.angulo != DefAparatoVia.Sin_Valor)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[4].Text = dialogo.aparato.angulo.ToString("F7");
 						else
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[4].Text = "";
 						
-						if(dialogo.aparato.longitud_total != -9999999999)
+						if(dialogo.aparato.longitud_total != DefAparatoVia.Sin_Valor)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[5].Text = dialogo.aparato.longitud_total.ToString("F4");
 						else
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[5].Text = "";
 						
-						if(dialogo.aparato.longitud_total_desviada != -9999999999)
+						if(dialogo.aparato.longitud_total_desviada != DefAparatoVia.Sin_Valor)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[6].Text = dialogo.aparato.longitud_total_desviada.ToString("F4");
 						else
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[6].Text = "";
 
-						if(dialogo.aparato.longitud_centro_talon != -9999999999)
+						if(dialogo.aparato.longitud_centro_talon != DefAparatoVia.Sin_Valor)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[7].Text = dialogo.aparato.longitud_centro_talon.ToString("F4");
 						else
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[7].Text = "";
 
-						if(dialogo.aparato.longitud_centro_talon_desviada != -9999999999)
+						if(dialogo.aparato.longitud_centro_talon_desviada != DefAparatoVia.Sin_Valor)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[8].Text = dialogo.aparato.longitud_centro_talon_desviada.ToString("F4");
 						else
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[8].Text = "";
 						
-						if(dialogo.aparato.ancho != -9999999999)
+						if(dialogo.aparato.ancho != DefAparatoVia.Sin_Valor)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[9].Text = dialogo.aparato.ancho.ToString("F4");
 						else
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[9].Text = "";
 
-						if(dialogo.aparato.distancia_jca_origen != -9999999999)
+						if(dialogo.aparato.distancia_jca_origen != DefAparatoVia.Sin_Valor)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[10].Text = dialogo.aparato.distancia_jca_origen.ToString("F4");
 						else
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[10].Text = "";
 						
-						if(dialogo.aparato.angulo_origen != -9999999999)
+						if(dialogo.aparato.angulo_origen != DefAparatoVia.Sin_Valor)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[11].Text = dialogo.aparato.angulo_origen.ToString("F7");
 						else
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[11].Text = "";
 						
-						if(dialogo.aparato.radio_interior != -9999999999)
+						if(dialogo.aparato.radio_interior != DefAparatoVia.Sin_Valor)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[12].Text = dialogo.aparato.radio_interior.ToString("F4");
 						else
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[12].Text = "";
 						
-						if(dialogo.aparato.radio_inicio_clotoide != -9999999999)
+						if(dialogo.aparato.radio_inicio_clotoide != DefAparatoVia.Sin_Valor)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[13].Text = dialogo.aparato.radio_inicio_clotoide.ToString("F4");
 						else
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[13].Text = "";
 
-						if(dialogo.aparato.parametro_clotoide_inicio != -9999999999)
+						if(dialogo.aparato.parametro_clotoide_inicio != DefAparatoVia.Sin_Valor)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[14].Text = dialogo.aparato.parametro_clotoide_inicio.ToString("F4");
 						else
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[14].Text = "";
 
-						if(dialogo.aparato.longitud_clotoide_final != -9999999999)
+						if(dialogo.aparato.longitud_clotoide_final != DefAparatoVia.Sin_Valor)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[15].Text = dialogo.aparato.longitud_clotoide_final.ToString("F4");
 						else
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[15].Text = "";
 
-						if(dialogo.aparato.parametro_clotoide_final != -9999999999)
+						if(dialogo.aparato.parametro_clotoide_final != DefAparatoVia.Sin_Valor)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[16].Text = dialogo.aparato.parametro_clotoide_final.ToString("F4");
 						else
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[16].Text = "";
 						
-						if(dialogo.aparato.radio_fin_clotoide_segunda != -9999999999)
+						if(dialogo.aparato.radio_fin_clotoide_segunda != DefAparatoVia.Sin_Valor)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[17].Text = dialogo.aparato.radio_fin_clotoide_segunda.ToString("F4");
 						else
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[17].Text = "";
 						
-						if(dialogo.aparato.radio_circulo_anterior != -9999999999)
+						if(dialogo.aparato.radio_circulo_anterior != DefAparatoVia.Sin_Valor)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[18].Text = dialogo.aparato.radio_circulo_anterior.ToString("F4");
 						else
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[18].Text = "";
 						
-						if(dialogo.aparato.distancia_jca_inicio_radio_anterior != -9999999999)
+						if(dialogo.aparato.distancia_jca_inicio_radio_anterior != DefAparatoVia.Sin_Valor)
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[19].Text = dialogo.aparato.distancia_jca_inicio_radio_anterior.ToString("F4");
 						else
 							listaApaVia.Items[listaApaVia.SelectedIndices[0]].SubItems[19].Text = "";
@@ -2307,34 +2307,34 @@ namespace AparatosVia
 					if(this.listaAparatos[E.Index].linea_tangente_leida != 0)
 						tangente = this.listaAparatos[E.Index].tangente.ToString("F7");
 					
-					if(this.listaAparatos[E.Index].distancia_jca_origen != -9999999999)
+					if(this.listaAparatos[E.Index].distancia_jca_origen != DefAparatoVia.Sin_Valor)
 						jca = this.listaAparatos[E.Index].distancia_jca_origen.ToString("F4");
 				
-					if(this.listaAparatos[E.Index].angulo_origen != -9999999999)
+					if(this.listaAparatos[E.Index].angulo_origen != DefAparatoVia.Sin_Valor)
 						a_jca = this.listaAparatos[E.Index].angulo_origen.ToString("F7");
 				
-					if(this.listaAparatos[E.Index].radio_interior != -9999999999)
+					if(this.listaAparatos[E.Index].radio_interior != DefAparatoVia.Sin_Valor)
 						ri = this.listaAparatos[E.Index].radio_interior.ToString("F4");
 					
-					if(this.listaAparatos[E.Index].radio_inicio_clotoide != -9999999999)
+					if(this.listaAparatos[E.Index].radio_inicio_clotoide != DefAparatoVia.Sin_Valor)
 						rci = this.listaAparatos[E.Index].radio_inicio_clotoide.ToString("F4");
 					
-					if(this.listaAparatos[E.Index].parametro_clotoide_inicio != -9999999999)
+					if(this.listaAparatos[E.Index].parametro_clotoide_inicio != DefAparatoVia.Sin_Valor)
 						pci = this.listaAparatos[E.Index].parametro_clotoide_inicio.ToString("F4");
 					
-					if(this.listaAparatos[E.Index].longitud_clotoide_final != -9999999999)
+					if(this.listaAparatos[E.Index].longitud_clotoide_final != DefAparatoVia.Sin_Valor)
 						lcf = this.listaAparatos[E.Index].longitud_clotoide_final.ToString("F4");
 					
-					if(this.listaAparatos[E.Index].parametro_clotoide_final != -9999999999)
+					if(this.listaAparatos[E.Index].parametro_clotoide_final != DefAparatoVia.Sin_Valor)
 						pcf = this.listaAparatos[E.Index].parametro_clotoide_final.ToString("F4");
 					
-					if(this.listaAparatos[E.Index].radio_circulo_anterior != -9999999999)
+					if(this.listaAparatos[E.Index].radio_circulo_anterior != DefAparatoVia.Sin_Valor)
 						rcc = this.listaAparatos[E.Index].radio_circulo_anterior.ToString("F4");
 					
-					if(this.listaAparatos[E.Index].radio_fin_clotoide_segunda != -9999999999)
+					if(this.listaAparatos[E.Index].radio_fin_clotoide_segunda != DefAparatoVia.Sin_Valor)
 						rcf = this.listaAparatos[E.Index].radio_fin_clotoide_segunda.ToString("F4");
 					
-					if(this.listaAparatos[E.Index].distancia_jca_inicio_radio_anterior != -9999999999)
+					if(this.listaAparatos[E.Index].distancia_jca_inicio_radio_anterior != DefAparatoVia.Sin_Valor)
 						djca = this.listaAparatos[E.Index].distancia_jca_inicio_radio_anterior.ToString("F4");
 
 					// Runs of spaces inside the format hold the place of columns that do not apply
