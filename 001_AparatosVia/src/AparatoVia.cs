@@ -541,10 +541,10 @@ namespace AparatosVia
 							{
 				        		// At most 10 main-heel sleepers are kept, and further TTP lines
 				        		// are ignored. The array of 10 is created on the first entry.
-				        		if(aparato.numero_traviesas_talon_principal < 10)
+				        		if(aparato.numero_traviesas_talon_principal < Tamanos.MaxTraviesas)
 				        		{
 				        			if(aparato.numero_traviesas_talon_principal == 0)
-				        				aparato.traviesas_talon_principal = new DefTraviesas[10];
+				        				aparato.traviesas_talon_principal = new DefTraviesas[Tamanos.MaxTraviesas];
 				        			
 				        			aparato.traviesas_talon_principal[aparato.numero_traviesas_talon_principal] = new DefTraviesas();
 				        			
@@ -568,10 +568,10 @@ namespace AparatosVia
 				        	
 				        	if(linea.StartsWith("TTD"))
 							{
-				        		if(aparato.numero_traviesas_talon_desvio < 10)
+				        		if(aparato.numero_traviesas_talon_desvio < Tamanos.MaxTraviesas)
 				        		{
 				        			if(aparato.numero_traviesas_talon_desvio == 0)
-				        				aparato.traviesas_talon_desvio = new DefTraviesas[10];
+				        				aparato.traviesas_talon_desvio = new DefTraviesas[Tamanos.MaxTraviesas];
 				        			
 				        			aparato.traviesas_talon_desvio[aparato.numero_traviesas_talon_desvio] = new DefTraviesas();
 				        			
@@ -1867,7 +1867,7 @@ namespace AparatosVia
 			
 			if(this.listaAparatos[this.listaApaVia.SelectedIndices[0]].numero_traviesas_talon_principal > 0)
 			{
-				dialogo.aparato.traviesas_talon_principal = new DefTraviesas[10];
+				dialogo.aparato.traviesas_talon_principal = new DefTraviesas[Tamanos.MaxTraviesas];
 				
 				for(int i=0;i<this.listaAparatos[this.listaApaVia.SelectedIndices[0]].numero_traviesas_talon_principal;i++)
 				{
@@ -1884,7 +1884,7 @@ namespace AparatosVia
 			
 			if(this.listaAparatos[this.listaApaVia.SelectedIndices[0]].numero_traviesas_talon_desvio > 0)
 			{
-				dialogo.aparato.traviesas_talon_desvio = new DefTraviesas[10];
+				dialogo.aparato.traviesas_talon_desvio = new DefTraviesas[Tamanos.MaxTraviesas];
 				
 				for(int i=0;i<this.listaAparatos[this.listaApaVia.SelectedIndices[0]].numero_traviesas_talon_desvio;i++)
 				{
@@ -1960,7 +1960,7 @@ namespace AparatosVia
 							// beyond the new count are left in place but ignored, since every loop
 							// runs up to the count.
 							if(this.listaAparatos[this.listaApaVia.SelectedIndices[0]].numero_traviesas_talon_principal == 0)
-									this.listaAparatos[this.listaApaVia.SelectedIndices[0]].traviesas_talon_principal = new DefTraviesas[10];
+									this.listaAparatos[this.listaApaVia.SelectedIndices[0]].traviesas_talon_principal = new DefTraviesas[Tamanos.MaxTraviesas];
 							
 							for(int i=0;i<dialogo.aparato.numero_traviesas_talon_principal;i++)
 							{
@@ -1985,7 +1985,7 @@ namespace AparatosVia
 						if(dialogo.aparato.numero_traviesas_talon_desvio > 0)
 						{
 							if(this.listaAparatos[this.listaApaVia.SelectedIndices[0]].numero_traviesas_talon_desvio == 0)
-									this.listaAparatos[this.listaApaVia.SelectedIndices[0]].traviesas_talon_desvio = new DefTraviesas[10];
+									this.listaAparatos[this.listaApaVia.SelectedIndices[0]].traviesas_talon_desvio = new DefTraviesas[Tamanos.MaxTraviesas];
 							
 							for(int i=0;i<dialogo.aparato.numero_traviesas_talon_desvio;i++)
 							{
