@@ -2219,7 +2219,7 @@ namespace AparatosVia
 
 			//Editar aparato de vía con tecla enter
 
-			if(e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+			if(e.KeyCode == Keys.Return || e.KeyCode == Keys.Enter)
 				EditarAparatoDeVia(sender, e);
 		}
 
