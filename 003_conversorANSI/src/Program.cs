@@ -30,7 +30,7 @@ namespace conversorANSI
 
             IntPtr foregroundWindowHandle = GetForegroundWindow();
             int foregroundPID;
-            uint foregroundThreadID = GetWindowThreadProcessId(foregroundWindowHandle, out foregroundPID);
+            GetWindowThreadProcessId(foregroundWindowHandle, out foregroundPID);
             Process foregroundProc = System.Diagnostics.Process.GetProcessById(foregroundPID);
 
             // Output only appears when the foreground window belongs to cmd; otherwise every
@@ -39,7 +39,7 @@ namespace conversorANSI
             {
                 // A GUI-subsystem process has no console, so it borrows the prompt's console for
                 // these writes and detaches afterwards.
-                bool result = AttachConsole(foregroundProc.Id);
+                AttachConsole(foregroundProc.Id);
 
                 switch (msg)
                 {
